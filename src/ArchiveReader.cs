@@ -1,7 +1,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using ComInterop;
 
@@ -53,7 +55,7 @@ namespace Data
 
 		private bool isModified;
 
-		private Dictionary<string, ComBridge> records;
+		private Dictionary<string, ComBridge> records = new Dictionary<string, ComBridge>();
 
 		private Dictionary<string, ComBridge> recordsByAlias;
 
@@ -224,6 +226,68 @@ namespace Data
 					input.Dispose();
 				}
 			}
+		}
+
+		private static void ApplyRequest(CompilerSettings settings, SourceKind.ExecuteRequest request)
+		{
+			settings.Source = Assembly.LoadFrom(request.Source);
+			settings.OutputPath = request.OutputPath;
+		}
+
+		private static bool IsRejectedName(object name)
+		{
+			return string.IsNullOrEmpty((string)name);
+		}
+
+		private bool CheckConnection(object name)
+		{
+			return records.ContainsKey((string)name);
+		}
+
+		private void CompileScript(string name, CompilerSettings settings)
+		{
+			CopyStream(settings.Source, name, settings.OutputPath);
+		}
+
+		private void AfterCompile()
+		{
+			records[(string)currentName] = new ComBridge();
+		}
+
+		private static object OpenSourceStream(object source, object resourceName)
+		{
+			return ((Assembly)source).GetManifestResourceStream((string)resourceName);
+		}
+
+		private static object CreateTargetFile(object destinationPath)
+		{
+			return File.Create((string)destinationPath);
+		}
+
+		// The program's own strings are hidden from a reader; this stand-in gives back the id as text.
+		private static string GetString(int id)
+		{
+			return id.ToString(CultureInfo.InvariantCulture);
+		}
+
+		private static string FormatMessage(string format, object arg)
+		{
+			return string.Format(format, arg);
+		}
+
+		public IEnumerator<ComBridge> GetEnumerator()
+		{
+			return records.Values.GetEnumerator();
+		}
+
+		IEnumerator IEnumerable.GetEnumerator()
+		{
+			return GetEnumerator();
+		}
+
+		public void Dispose()
+		{
+			isDisposed = true;
 		}
 	}
 }

@@ -1,0 +1,6 @@
+namespace ComInterop
+{
+	internal sealed class ComBridge
+	{
+	}
+}
