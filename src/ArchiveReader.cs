@@ -170,15 +170,15 @@ namespace Data
 			// The name is stored before it is checked, so a rejected name still replaces the
 			// previous one.
 			currentName = name;
-			// The name is rejected before any connection check or compile runs.
+			// The name is rejected before any connection check or write runs.
 			if (IsRejectedName(currentName))
 			{
 				throw new ProcessingException(GetString(23778), new ArgumentException(GetString(23808), GetString(23950)));
 			}
 			isRetryPending = true;
 			isConnected = CheckConnection(currentName);
-			CompileScript(name, settings);
-			AfterCompile();
+			WriteResource(name, settings);
+			AddRecord();
 			isFinalized = false;
 		}
 
@@ -244,12 +244,12 @@ namespace Data
 			return records.ContainsKey((string)name);
 		}
 
-		private void CompileScript(string name, CompilerSettings settings)
+		private void WriteResource(string name, CompilerSettings settings)
 		{
 			CopyStream(settings.Source, name, settings.OutputPath);
 		}
 
-		private void AfterCompile()
+		private void AddRecord()
 		{
 			records[(string)currentName] = new ComBridge();
 		}
