@@ -77,7 +77,7 @@ namespace Data
 
 		private Command activeCommand;
 
-		private bool isConnected;
+		private bool isRecorded;
 
 		private object cachedResult;
 
@@ -170,13 +170,13 @@ namespace Data
 			// The name is stored before it is checked, so a rejected name still replaces the
 			// previous one.
 			currentName = name;
-			// The name is rejected before any connection check or write runs.
+			// The name is rejected before any record check or write runs.
 			if (IsRejectedName(currentName))
 			{
 				throw new ProcessingException(GetString(23778), new ArgumentException(GetString(23808), GetString(23950)));
 			}
 			isRetryPending = true;
-			isConnected = CheckConnection(currentName);
+			isRecorded = IsRecorded(currentName);
 			WriteResource(name, settings);
 			AddRecord();
 			isFinalized = false;
@@ -239,7 +239,7 @@ namespace Data
 			return string.IsNullOrEmpty((string)name);
 		}
 
-		private bool CheckConnection(object name)
+		private bool IsRecorded(object name)
 		{
 			return records.ContainsKey((string)name);
 		}
