@@ -125,7 +125,7 @@ namespace Data
 
 		internal AccessMode authToken;
 
-		private bool isFinalized;
+		private bool isProcessing;
 
 		public static readonly int DefaultBatchLimit;
 
@@ -164,9 +164,9 @@ namespace Data
 			{
 				targetStream = null;
 			}
-			// isFinalized stays true while the request runs and is reset only after a normal
+			// isProcessing stays true while the request runs and is reset only after a normal
 			// finish. If any step below throws, it is left true.
-			isFinalized = true;
+			isProcessing = true;
 			// The name is stored before it is checked, so a rejected name still replaces the
 			// previous one.
 			currentName = name;
@@ -179,7 +179,7 @@ namespace Data
 			isRecorded = IsRecorded(currentName);
 			WriteResource(name, settings);
 			AddRecord();
-			isFinalized = false;
+			isProcessing = false;
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
